@@ -465,7 +465,10 @@ namespace UserModule_GARROBEX
                             else 
                                 {
                                 __context__.SourceCodeLine = 395;
-                                if ( Functions.TestForTrue  ( ( Functions.Find( "SCALER 0" , MCOMMAND ))  ) ) 
+                                // The trailing space matches only the set commands "SCALER 0 n"
+                                // and "SCALER 1 n"; the ACK of a query ("SCALER 0") takes the path
+                                // of the other commands below.
+                                if ( Functions.TestForTrue  ( ( Functions.Find( "SCALER 0 " , MCOMMAND ))  ) ) 
                                     { 
                                     __context__.SourceCodeLine = 397;
                                     // For "SCALER 0 n\r\n", "SCALER 0 " is 9 characters, so
@@ -478,7 +481,7 @@ namespace UserModule_GARROBEX
                                 else 
                                     {
                                     __context__.SourceCodeLine = 399;
-                                    if ( Functions.TestForTrue  ( ( Functions.Find( "SCALER 1" , MCOMMAND ))  ) ) 
+                                    if ( Functions.TestForTrue  ( ( Functions.Find( "SCALER 1 " , MCOMMAND ))  ) ) 
                                         { 
                                         __context__.SourceCodeLine = 401;
                                         SHARESCALER_FB  .Value = (int) ( Functions.Atoi( Functions.Mid( MCOMMAND , (int)( 10 ) , (int)( 1 ) ) ) ) ; 
