@@ -263,6 +263,14 @@ namespace Crestron.Logos.SplusObjects
     {
         public event Action<string> Changed;
         protected void Raise(string value) { Changed?.Invoke(value); }
+
+        // Digital and analog outputs are heard only when their value changes.
+        protected void Change<T>(ref T field, T value)
+        {
+            if (EqualityComparer<T>.Default.Equals(field, value)) return;
+            field = value;
+            Raise(value.ToString());
+        }
     }
 
     public class DigitalOutput : OutputSignal
@@ -274,7 +282,7 @@ namespace Crestron.Logos.SplusObjects
         public int Value
         {
             get { return value; }
-            set { if (this.value == value) return; this.value = value; Raise(value.ToString()); }
+            set { Change(ref this.value, value); }
         }
     }
 
@@ -287,7 +295,7 @@ namespace Crestron.Logos.SplusObjects
         public ushort Value
         {
             get { return value; }
-            set { if (this.value == value) return; this.value = value; Raise(value.ToString()); }
+            set { Change(ref this.value, value); }
         }
     }
 
