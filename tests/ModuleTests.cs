@@ -125,10 +125,8 @@ public sealed class ModuleTests : IDisposable
         Ready("Serial");
         Do("DISPLAYSOURCE 1", "SHARESOURCE 2", "USB_HOST 3");
         Received("DISPLAYSRC 1", "SHARESRC 2", "USBHOST 3");
-        Expect("USB_HOST_FB", "3");
-        Assert.Equal("1", Output("DISPLAYSOURCE_FB"));
-        Assert.Equal("2", Output("SHARESOURCE_FB"));
         Expect("HOSTMETTING_FB", "Custom HDMI/USB Routing");
+        Assert.Equal(("1", "2", "3"), (Output("DISPLAYSOURCE_FB"), Output("SHARESOURCE_FB"), Output("USB_HOST_FB")));
         Do("HOSTMETTING 2");
         Received("HOSTMEETING 2");
         Expect("HOSTMETTING_FB", "Laptop HDMI");
@@ -152,9 +150,9 @@ public sealed class ModuleTests : IDisposable
         Ready("Serial");
         Do("USBSWITCHMODE 1", "USBPRIORITY 2", "DISPLAYSWITCHMODE 3", "DISPLAYPRIORITY 1", "SHARESWITCHMODE 2", "SHAREPRIORITY 3");
         Received("USBHOSTSWMODE 1", "PRIORUSBHOST 2", "DISPLAYSWMODE 3", "PRIORDISPLAYSRC 1", "SHARESWMODE 2", "PRIORSHARESRC 3");
-        Expect("SHAREPRIORITY_FB", "3");
-        Assert.Equal(("1", "2", "3"), (Output("USBSWITCHMODE_FB"), Output("USBPRIORITY_FB"), Output("DISPLAYSWITCHMODE_FB")));
-        Assert.Equal(("1", "2"), (Output("DISPLAYPRIORITY_FB"), Output("SHARESWITCHMODE_FB")));
+        Expect("USBPRIORITY_FB", "2");
+        Assert.Equal(("1", "3", "1"), (Output("USBSWITCHMODE_FB"), Output("DISPLAYSWITCHMODE_FB"), Output("DISPLAYPRIORITY_FB")));
+        Assert.Equal(("2", "3"), (Output("SHARESWITCHMODE_FB"), Output("SHAREPRIORITY_FB")));
     }
 
     [Fact]
@@ -173,10 +171,10 @@ public sealed class ModuleTests : IDisposable
         Ready("IP");
         Do("DISPLAYSCALER", "SHARESCALER", "CECPASSTHOUGH", "AUTOHDMICECPOWER 1", "USBC4K60EN 1");
         Received("SCALER 0 0", "SCALER 1 1", "CECPASSTHROUGHEN 1", "AUTOHDMICECPWR 1", "USBC4K60EN 1");
-        Expect("USBC4K60EN_FB", "1");
+        Expect("AUTOHDMICECPOWER_FB", "1");
         Assert.Equal(("0", "1"), (switcher["SCALER0"], switcher["SCALER1"]));
         Assert.Equal(("0", "1"), (Output("DISPLAYSCALER_FB"), Output("SHARESCALER_FB")));
-        Assert.Equal(("1", "1"), (Output("CECPASSTHOUGH_FB"), Output("AUTOHDMICECPOWER_FB")));
+        Assert.Equal(("1", "1"), (Output("CECPASSTHOUGH_FB"), Output("USBC4K60EN_FB")));
     }
 
     [Fact]
@@ -224,31 +222,40 @@ public sealed class ModuleTests : IDisposable
     }
 
     [Fact]
-    public void Job14_QueuesCommandsInOrderWhileAReplyIsAwaited()
+    public void Job14_QueuesCommandsAndSendsOnePerReply()
     {
+        switcher.Dispose();
         Start("Serial");
         Do("MODULE_ENABLE 1", "STATUS", "DISPLAYSOURCE 1", "SHARESOURCE 2", "USB_HOST 3");
-        Received("USBHOST 3");
-        Assert.Equal(new[] { "STATUS", "DISPLAYSRC 1", "SHARESRC 2", "USBHOST 3" }, switcher.Received.Take(4));
+        Expect("TX$", "STATUS\r\n");
+        foreach (string next in new[] { "DISPLAYSRC 1", "SHARESRC 2", "USBHOST 3" })
+        {
+            Do("RX$ ACK");
+            Expect("TX$", next + "\r\n");
+        }
     }
 
     [Fact]
     public void Job15_DebugTracesWhatIsSentQueuedAndReceived()
     {
+        switcher.Dispose();
         var trace = new StringWriter();
         TextWriter console = Console.Out;
         Console.SetOut(TextWriter.Synchronized(trace));
         try
         {
-            Ready("Serial");
-            Assert.DoesNotContain("Command sent", trace.ToString());
-            Do("DEBUG 1", "STATUS", "USB_HOST 1", "USBSWITCHMODE 1", "HOSTMETTING 9");
-            Until(() => trace.ToString().Contains("Invalid selection"), "the NACK's trace");
+            Start("Serial");
+            Do("MODULE_ENABLE 1", "DEBUG 1", "STATUS", "USB_HOST 1", "USBSWITCHMODE 1", "RX$ ACK");
+            Until(() => trace.ToString().Contains("Error No Reply from device"), "the reply timeout's trace");
             string text = trace.ToString();
             Assert.Contains("Command sent : STATUS", text);
-            Assert.Contains("Command USBHOST 1\r\n put in memory", text);
-            Assert.Contains("Serial Received= OPMODE=0", text);
+            Assert.Contains("Command USBHOST 1\r\n put in memory 1", text);
             Assert.Contains("Not supported in current Operation Mode", text);
+            Assert.Contains("Serial Received= ACK", text);
+            Assert.Contains("Command USBHOST 1\r\n From memory 1", text);
+            Do("DEBUG 0", "HOST_BUTTON");
+            Expect("TX$", "HOSTBUTTON\r\n");
+            Assert.DoesNotContain("HOSTBUTTON", trace.ToString());
         }
         finally { Console.SetOut(console); }
     }
