@@ -263,40 +263,33 @@ namespace Crestron.Logos.SplusObjects
     {
         public event Action<string> Changed;
         protected void Raise(string value) { Changed?.Invoke(value); }
+    }
 
-        // Digital and analog outputs are heard only when their value changes.
-        protected void Change<T>(ref T field, T value)
+    // Digital and analog outputs are heard only when their value changes.
+    public abstract class ChangeOutput<T> : OutputSignal
+    {
+        T value;
+
+        public T Value
         {
-            if (EqualityComparer<T>.Default.Equals(field, value)) return;
-            field = value;
-            Raise(value.ToString());
+            get { return value; }
+            set
+            {
+                if (EqualityComparer<T>.Default.Equals(this.value, value)) return;
+                this.value = value;
+                Raise(value.ToString());
+            }
         }
     }
 
-    public class DigitalOutput : OutputSignal
+    public class DigitalOutput : ChangeOutput<int>
     {
-        int value;
-
         public DigitalOutput(uint index, SplusObject owner) { }
-
-        public int Value
-        {
-            get { return value; }
-            set { Change(ref this.value, value); }
-        }
     }
 
-    public class AnalogOutput : OutputSignal
+    public class AnalogOutput : ChangeOutput<ushort>
     {
-        ushort value;
-
         public AnalogOutput(uint index, SplusObject owner) { }
-
-        public ushort Value
-        {
-            get { return value; }
-            set { Change(ref this.value, value); }
-        }
     }
 
     public class StringOutput : OutputSignal
