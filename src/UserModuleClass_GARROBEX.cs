@@ -1561,8 +1561,8 @@ namespace UserModule_GARROBEX
             
             
             __context__.SourceCodeLine = 807;
-            // Runs on both rising and falling edges. Each change flips the last reported mode and
-            // sends the flipped value, whatever level the input holds.
+            // Runs on the rising edge only, so a press and its release send one command. Each press
+            // flips the last reported mode and sends the flipped value.
             if ( Functions.TestForTrue  ( ( Functions.BoolToInt( IUSBSSMODE == 1 ))  ) ) 
                 {
                 __context__.SourceCodeLine = 807;
@@ -1690,8 +1690,8 @@ namespace UserModule_GARROBEX
             
             
             __context__.SourceCodeLine = 843;
-            // Bound to digital change, so both the press and the release send a toggle based on
-            // the feedback at that moment.
+            // Bound to the rising edge, so a press and its release send one toggle, based on the
+            // feedback at that moment.
             MakeString ( STEMPCOMMAND , "AUTOHDMICECPWR {0:d}\r\n", (short)( Functions.Not( AUTOHDMICECPOWER_FB  .Value ) ) ) ; 
             __context__.SourceCodeLine = 844;
             SENDSTORECOMMAND (  __context__ , STEMPCOMMAND) ; 
@@ -2184,7 +2184,7 @@ namespace UserModule_GARROBEX
             HOST_BUTTON .OnDigitalPush .Add( new InputChangeHandlerWrapper( HOST_BUTTON_OnPush_20, false ) );
             
         for( uint i = 0; i < 1; i++ )
-            USBC4K60EN .OnDigitalChange .Add( new InputChangeHandlerWrapper( USBC4K60EN_OnChange_21, false ) );
+            USBC4K60EN .OnDigitalPush .Add( new InputChangeHandlerWrapper( USBC4K60EN_OnChange_21, false ) );
             
         for( uint i = 0; i < 1; i++ )
             MODULE_ENABLE .OnDigitalChange .Add( new InputChangeHandlerWrapper( MODULE_ENABLE_OnChange_22, false ) );
@@ -2199,7 +2199,7 @@ namespace UserModule_GARROBEX
             CECPASSTHOUGH .OnDigitalPush .Add( new InputChangeHandlerWrapper( CECPASSTHOUGH_OnPush_25, false ) );
             
         for( uint i = 0; i < 1; i++ )
-            AUTOHDMICECPOWER .OnDigitalChange .Add( new InputChangeHandlerWrapper( AUTOHDMICECPOWER_OnChange_26, false ) );
+            AUTOHDMICECPOWER .OnDigitalPush .Add( new InputChangeHandlerWrapper( AUTOHDMICECPOWER_OnChange_26, false ) );
             
         for( uint i = 0; i < 1; i++ )
             USBDEVICEPOWER_ROOMPC .OnAnalogChange .Add( new InputChangeHandlerWrapper( USBDEVICEPOWER_ROOMPC_OnChange_27, false ) );

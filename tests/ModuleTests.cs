@@ -169,9 +169,12 @@ public sealed class ModuleTests : IDisposable
     public void Job09_TogglesSendTheInverseOfTheFeedback()
     {
         Ready("IP");
-        Do("DISPLAYSCALER", "SHARESCALER", "CECPASSTHOUGH", "AUTOHDMICECPOWER 1", "USBC4K60EN 1");
+        Do("DISPLAYSCALER", "SHARESCALER", "CECPASSTHOUGH", "AUTOHDMICECPOWER", "USBC4K60EN");
         Received("SCALER 0 0", "SCALER 1 1", "CECPASSTHROUGHEN 1", "AUTOHDMICECPWR 1", "USBC4K60EN 1");
+        Expect("USBC4K60EN_FB", "1");
         Expect("AUTOHDMICECPOWER_FB", "1");
+        // A press and its release send one toggle.
+        Assert.Equal(new[] { "AUTOHDMICECPWR 1", "USBC4K60EN 1" }, switcher.Received.Where(line => line.StartsWith("AUTO") || line.StartsWith("USBC")));
         Assert.Equal(("0", "1"), (switcher["SCALER0"], switcher["SCALER1"]));
         Assert.Equal(("0", "1"), (Output("DISPLAYSCALER_FB"), Output("SHARESCALER_FB")));
         Assert.Equal(("1", "1"), (Output("CECPASSTHOUGH_FB"), Output("USBC4K60EN_FB")));
