@@ -238,8 +238,11 @@ namespace UserModule_GARROBEX
                 else 
                     { 
                     // The link is busy waiting for a reply, so CMD is stored in the slot at
-                    // INEXTSTORE. The queue has no full check: after 20 unsent entries, the store
-                    // index meets the send index again, and the queue then reads as empty.
+                    // INEXTSTORE. The queue holds at most 19 unsent entries: a 20th would bring the
+                    // store index onto the send index, and the queue would read as empty, so it is
+                    // dropped instead.
+                    if ( Functions.TestForTrue  ( ( Functions.BoolToInt( (INEXTSTORE % 20) + 1 == INEXTSEND ))  ) ) 
+                        return;
                     __context__.SourceCodeLine = 293;
                     SQUEUE [ INEXTSTORE ]  .UpdateValue ( CMD  ) ; 
                     __context__.SourceCodeLine = 294;
@@ -1895,7 +1898,7 @@ namespace UserModule_GARROBEX
         SFIRMVERSION  = new CrestronString( CrestronStringEncoding.eEncodingASCII, 5, this );
         SMAC  = new CrestronString( CrestronStringEncoding.eEncodingASCII, 17, this );
         SIP  = new CrestronString( CrestronStringEncoding.eEncodingASCII, 15, this );
-        SFIRMMEM  = new CrestronString( CrestronStringEncoding.eEncodingASCII, 4, this );
+        SFIRMMEM  = new CrestronString( CrestronStringEncoding.eEncodingASCII, 5, this );
         SSUBNETMEM  = new CrestronString( CrestronStringEncoding.eEncodingASCII, 15, this );
         SGATEWAYMEM  = new CrestronString( CrestronStringEncoding.eEncodingASCII, 15, this );
         SMAJOR  = new CrestronString( CrestronStringEncoding.eEncodingASCII, 2, this );
