@@ -78,7 +78,8 @@ public sealed class Switcher : IDisposable
                     new Thread(() => Serve(client)) { IsBackground = true }.Start();
                 }
             }
-            catch (SocketException) { }
+            // Dispose ends the loop, also when it comes before the first accept.
+            catch (Exception e) when (e is SocketException or InvalidOperationException) { }
         }) { IsBackground = true }.Start();
     }
 
