@@ -1555,7 +1555,7 @@ namespace UserModule_GARROBEX
         return this;
     }
     
-    object USBC4K60EN_OnChange_21 ( Object __EventInfo__ )
+    object USBC4K60EN_OnPush_21 ( Object __EventInfo__ )
     {
         Crestron.Logos.SplusObjects.SignalEventArgs __SignalEventArg__ = (Crestron.Logos.SplusObjects.SignalEventArgs)__EventInfo__;
         try
@@ -1684,7 +1684,7 @@ namespace UserModule_GARROBEX
         return this;
     }
     
-    object AUTOHDMICECPOWER_OnChange_26 ( Object __EventInfo__ )
+    object AUTOHDMICECPOWER_OnPush_26 ( Object __EventInfo__ )
     {
         Crestron.Logos.SplusObjects.SignalEventArgs __SignalEventArg__ = (Crestron.Logos.SplusObjects.SignalEventArgs)__EventInfo__;
         try
@@ -2187,7 +2187,7 @@ namespace UserModule_GARROBEX
             HOST_BUTTON .OnDigitalPush .Add( new InputChangeHandlerWrapper( HOST_BUTTON_OnPush_20, false ) );
             
         for( uint i = 0; i < 1; i++ )
-            USBC4K60EN .OnDigitalPush .Add( new InputChangeHandlerWrapper( USBC4K60EN_OnChange_21, false ) );
+            USBC4K60EN .OnDigitalPush .Add( new InputChangeHandlerWrapper( USBC4K60EN_OnPush_21, false ) );
             
         for( uint i = 0; i < 1; i++ )
             MODULE_ENABLE .OnDigitalChange .Add( new InputChangeHandlerWrapper( MODULE_ENABLE_OnChange_22, false ) );
@@ -2202,7 +2202,7 @@ namespace UserModule_GARROBEX
             CECPASSTHOUGH .OnDigitalPush .Add( new InputChangeHandlerWrapper( CECPASSTHOUGH_OnPush_25, false ) );
             
         for( uint i = 0; i < 1; i++ )
-            AUTOHDMICECPOWER .OnDigitalPush .Add( new InputChangeHandlerWrapper( AUTOHDMICECPOWER_OnChange_26, false ) );
+            AUTOHDMICECPOWER .OnDigitalPush .Add( new InputChangeHandlerWrapper( AUTOHDMICECPOWER_OnPush_26, false ) );
             
         for( uint i = 0; i < 1; i++ )
             USBDEVICEPOWER_ROOMPC .OnAnalogChange .Add( new InputChangeHandlerWrapper( USBDEVICEPOWER_ROOMPC_OnChange_27, false ) );
