@@ -1,5 +1,6 @@
-// One test a job of shared/JOBS.md, then the rules the jobs rest on: the module runs through the
-// example's host class against the switcher stand-in on 127.0.0.1:23, one test at a time.
+// One test for each job the module offers its host, then the rules the jobs rest on: the module
+// runs through the example's host class against the switcher stand-in on 127.0.0.1:23, one test at
+// a time.
 using System.Diagnostics;
 using Example;
 using Stubs;
@@ -49,7 +50,7 @@ public sealed class ModuleTests : IDisposable
     }
 
     [Fact]
-    public void Job01_ConnectsOverIpQueriesTheScalersAndDisconnects()
+    public void ConnectsOverIpQueriesTheScalersAndDisconnects()
     {
         Start("IP");
         Do("MODULE_ENABLE 1");
@@ -65,7 +66,7 @@ public sealed class ModuleTests : IDisposable
     }
 
     [Fact]
-    public void Job02_SerialLinkSendsOnTxAndReadsRx()
+    public void SerialLinkSendsOnTxAndReadsRx()
     {
         switcher["OPMODE"] = "2";
         Start("Serial");
@@ -78,7 +79,7 @@ public sealed class ModuleTests : IDisposable
     }
 
     [Fact]
-    public void Job03_StatusSetsEveryFeedback()
+    public void StatusSetsEveryFeedback()
     {
         var state = new Dictionary<string, string>
         {
@@ -108,7 +109,7 @@ public sealed class ModuleTests : IDisposable
     }
 
     [Fact]
-    public void Job04_VersionPublishesTheLastStatus()
+    public void VersionPublishesTheLastStatus()
     {
         Ready("Serial");
         switcher["MAJOR"] = "4";
@@ -120,7 +121,7 @@ public sealed class ModuleTests : IDisposable
     }
 
     [Fact]
-    public void Job05_RoutesSourcesAndHostMeeting()
+    public void RoutesSourcesAndHostMeeting()
     {
         Ready("Serial");
         Do("DISPLAYSOURCE 1", "SHARESOURCE 2", "USB_HOST 3");
@@ -135,7 +136,7 @@ public sealed class ModuleTests : IDisposable
     }
 
     [Fact]
-    public void Job06_SetsTheOperationMode()
+    public void SetsTheOperationMode()
     {
         Ready("Serial");
         Do("OPERATIONMODE 2");
@@ -144,7 +145,7 @@ public sealed class ModuleTests : IDisposable
     }
 
     [Fact]
-    public void Job07_SetsSwitchModesAndPrioritiesInOperationMode2()
+    public void SetsSwitchModesAndPrioritiesInOperationMode2()
     {
         switcher["OPMODE"] = "2";
         Ready("Serial");
@@ -156,7 +157,7 @@ public sealed class ModuleTests : IDisposable
     }
 
     [Fact]
-    public void Job08_SetsTheHostMeetingPriority()
+    public void SetsTheHostMeetingPriority()
     {
         Ready("Serial");
         Do("HOSTMEETINGPRIORITY 2");
@@ -166,7 +167,7 @@ public sealed class ModuleTests : IDisposable
     }
 
     [Fact]
-    public void Job09_TogglesSendTheInverseOfTheFeedback()
+    public void TogglesSendTheInverseOfTheFeedback()
     {
         Ready("IP");
         Do("DISPLAYSCALER", "SHARESCALER", "CECPASSTHOUGH", "AUTOHDMICECPOWER", "USBC4K60EN");
@@ -181,7 +182,7 @@ public sealed class ModuleTests : IDisposable
     }
 
     [Fact]
-    public void Job10_PowersTheDisplayOverCec()
+    public void PowersTheDisplayOverCec()
     {
         Ready("Serial");
         Do("DISPLAYCECPOWERON", "DISPLAYCECPOWEROFF");
@@ -190,7 +191,7 @@ public sealed class ModuleTests : IDisposable
     }
 
     [Fact]
-    public void Job11_SetsUsbDevicePower()
+    public void SetsUsbDevicePower()
     {
         Ready("Serial");
         Do("USBDEVICEPOWER_ROOMPC 1", "USBDEVICEPOWER_LUSBC 2", "USBDEVICEPOWER_LHDMI 3", "USBDEVICEPOWER_NOHOST 4");
@@ -200,7 +201,7 @@ public sealed class ModuleTests : IDisposable
     }
 
     [Fact]
-    public void Job12_PressesTheHostButton()
+    public void PressesTheHostButton()
     {
         Ready("Serial");
         Do("HOST_BUTTON");
@@ -208,7 +209,7 @@ public sealed class ModuleTests : IDisposable
     }
 
     [Fact]
-    public void Job13_RebootsAndResetsToFactoryDefaults()
+    public void RebootsAndResetsToFactoryDefaults()
     {
         switcher["DISPLAYSRC"] = "2";
         Ready("IP");
@@ -225,7 +226,7 @@ public sealed class ModuleTests : IDisposable
     }
 
     [Fact]
-    public void Job14_QueuesCommandsAndSendsOnePerReply()
+    public void QueuesCommandsAndSendsOnePerReply()
     {
         switcher.Dispose();
         Start("Serial");
@@ -239,7 +240,7 @@ public sealed class ModuleTests : IDisposable
     }
 
     [Fact]
-    public void Job15_DebugTracesWhatIsSentQueuedAndReceived()
+    public void DebugTracesWhatIsSentQueuedAndReceived()
     {
         switcher.Dispose();
         var trace = new StringWriter();
@@ -263,8 +264,9 @@ public sealed class ModuleTests : IDisposable
         finally { Console.SetOut(console); }
     }
 
+    // The rules the jobs rest on.
     [Fact]
-    public void Rule_RetriesTheConnectionEveryTwoSeconds()
+    public void RetriesTheConnectionEveryTwoSeconds()
     {
         switcher.Dispose();
         Start("IP");
@@ -278,7 +280,7 @@ public sealed class ModuleTests : IDisposable
     }
 
     [Fact]
-    public void Rule_SourceInputsIgnoreFourAndMore()
+    public void SourceInputsIgnoreFourAndMore()
     {
         Ready("Serial");
         Do("DISPLAYSOURCE 4", "SHARESOURCE 5", "USB_HOST 4", "HOST_BUTTON");
@@ -287,7 +289,7 @@ public sealed class ModuleTests : IDisposable
     }
 
     [Fact]
-    public void Rule_ModesAndPrioritiesWaitForOperationMode2()
+    public void ModesAndPrioritiesWaitForOperationMode2()
     {
         Ready("Serial");
         Do("USBSWITCHMODE 1", "USBPRIORITY 1", "DISPLAYSWITCHMODE 1", "DISPLAYPRIORITY 1", "SHARESWITCHMODE 1", "SHAREPRIORITY 1", "HOST_BUTTON");
@@ -296,7 +298,7 @@ public sealed class ModuleTests : IDisposable
     }
 
     [Fact]
-    public void Rule_NackFreesTheLinkForTheNextCommand()
+    public void NackFreesTheLinkForTheNextCommand()
     {
         Ready("Serial");
         Do("HOSTMETTING 9", "DISPLAYSOURCE 1");
@@ -306,7 +308,7 @@ public sealed class ModuleTests : IDisposable
     }
 
     [Fact]
-    public void Rule_NoReplyForTwoSecondsDropsTheLinkAndEmptiesTheQueue()
+    public void NoReplyForTwoSecondsDropsTheLinkAndEmptiesTheQueue()
     {
         Ready("IP");
         switcher.Dispose();
@@ -322,7 +324,7 @@ public sealed class ModuleTests : IDisposable
     }
 
     [Fact]
-    public void Rule_NothingIsSentWhileDisabled()
+    public void NothingIsSentWhileDisabled()
     {
         Start("Serial");
         Do("STATUS", "DISPLAYSOURCE 1", "HOST_BUTTON");
@@ -332,7 +334,7 @@ public sealed class ModuleTests : IDisposable
     }
 
     [Fact]
-    public void Rule_PollWaitsForTheLinkToBeIdleTwoSeconds()
+    public void PollWaitsForTheLinkToBeIdleTwoSeconds()
     {
         Start("Serial");
         Do("MODULE_ENABLE 1", "POLL");
